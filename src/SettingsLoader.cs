@@ -44,8 +44,8 @@ namespace Torrimex.Toolkit.SettingsLoader
                             // be non-indexed.
                             object[] settingValue = { };
                             
-                            // Look for the setting value in the config file.
-                            string config = GetValue(loaderAttr.ConfigName);
+                            // Look for the setting value of the chosen kind in the config file.
+                            string config = loaderAttr.ConfigValue == ConfigValueEnum.LastSet ? GetLastSetValue(loaderAttr.ConfigName) : GetDefaultValue(loaderAttr.ConfigName);
 
                             // The value is always a string, so the property must accept a string.
                             // Any other type throws, which stops the whole load in the catch

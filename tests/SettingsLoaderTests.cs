@@ -16,12 +16,12 @@ namespace Torrimex.Toolkit.Tests
 
         public override string GetLastSetValue(string SettingsName)
         {
-            return GetValue(SettingsName);
+            return "last " + GetValue(SettingsName);
         }
 
         public override string GetDefaultValue(string SettingsName)
         {
-            return GetValue(SettingsName);
+            return "default " + GetValue(SettingsName);
         }
 
         public override string GetValue(string SettingsName)
@@ -83,7 +83,7 @@ namespace Torrimex.Toolkit.Tests
         {
             Settings settings = new Settings();
             new DictionaryLoader().LoadSettings(settings);
-            Assert.Equal("db1,5432,kept,kept", settings.Loaded());
+            Assert.Equal("default db1,last 5432,kept,kept", settings.Loaded());
         }
 
         [Fact]
