@@ -42,7 +42,7 @@ namespace Torrimex.Toolkit.SettingsLoader
                         {
                             // An empty index array is used because the properties are expected to
                             // be non-indexed.
-                            object[] settingValue = { };
+                            object[] index = { };
                             
                             // Look for the setting value of the chosen kind in the config file.
                             string config = loaderAttr.ConfigValue == ConfigValueEnum.LastSet ? GetLastSetValue(loaderAttr.ConfigName) : GetDefaultValue(loaderAttr.ConfigName);
@@ -50,7 +50,7 @@ namespace Torrimex.Toolkit.SettingsLoader
                             // The value is always a string, so the property must accept a string.
                             // Any other type throws, which stops the whole load in the catch
                             // above.
-                            prop.SetValue(target, config, settingValue);
+                            prop.SetValue(target, config, index);
                         }
                     }
                 }
